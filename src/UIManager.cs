@@ -74,6 +74,9 @@ public class UIManager : MonoBehaviour {
 		Text_Enemy_Score.text = "Score : " + Obj_GameManager.Score;
 		Text_Enemy_Target.text = "Target : " + Obj_EnemySpawner.enemyCount;
 
+		Obj_PlayerController.SimpleControl = true;
+		Obj_PlayerController.Acceleration = false;
+
 		Text_Acclaration_Status.text = "" + Obj_PlayerController.Acceleration;
 		Text_EasyControl_Status.text = "" + Obj_PlayerController.SimpleControl;
 
@@ -85,11 +88,6 @@ public class UIManager : MonoBehaviour {
 		if (Obj_PlayerController) {
 			Mat_WaponSelected.mainTexture = weapon.WeaponLists[weapon.CurrentWeapon].Icon;
 		}
-		
-		// These defaults are applied after the status texts are filled in, so the texts show the
-		// controller's earlier values until they are next updated.
-		Obj_PlayerController.SimpleControl = true;
-		Obj_PlayerController.Acceleration = false;
 
 		Obj_Acclrometer_On.SetActive(false);
 		Obj_Acclrometer_Off.SetActive(true);
@@ -312,10 +310,10 @@ public class UIManager : MonoBehaviour {
 		}
 
 		
-		// Forces timeScale back to 0 every frame once the level is complete, so nothing that sets
-		// it to 1 within this frame can restart play. "Resume_LevelCompleted" calls resumeTheGame,
-		// but the game stays frozen because isLevelCompleted is never cleared.
-		if (isLevelCompleted) {
+		// Forces timeScale back to 0 every frame while the level-completed screen is shown, so
+		// nothing that sets it to 1 within this frame can restart play. Its buttons that leave the
+		// screen set PlayArea_screenCounter to 0, so "Resume_LevelCompleted" lets the game run.
+		if (isLevelCompleted && PlayArea_screenCounter == 3) {
 			Time.timeScale = 0f;
 		}
 	}
@@ -373,8 +371,9 @@ public class UIManager : MonoBehaviour {
 			
 		
 			// Finishing sublevel n stores n+1 in "LevelCompletedCounter", unlocking the next one;
-			// for example, clearing 7 stores 8. Sublevel 20 is last, so it stores nothing. The
-			// value is always overwritten, so replaying an earlier sublevel lowers it.
+			// for example, clearing 7 stores 8. Sublevel 20 is last, so it stores nothing. A higher
+			// stored value is kept, so replaying an earlier sublevel does not lower it.
+			if(PlayerPrefs.GetInt("LevelCompletedCounter") <= MainScreenUIManager.subLevelSelectedCounter)
 			switch(MainScreenUIManager.subLevelSelectedCounter){
 				
 			case 1:
