@@ -132,7 +132,6 @@ public class Level {
 	public void Run(string line){
 		string[] word = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		string command = string.Join(" ", word);
-		WeaponLauncher current = ui.weapon.WeaponLists[ui.weapon.CurrentWeapon];
 		int a, b;
 		float f;
 		if (word.Length > 1 && word.Length < 4 && word[0] == "click") {
@@ -157,6 +156,7 @@ public class Level {
 			ui.Obj_DamageManager.HP = a;
 			Frame();
 		} else if (word.Length == 3 && word[0] == "ammo" && int.TryParse(word[1], out a) && float.TryParse(word[2], out f)) {
+			WeaponLauncher current = ui.weapon.WeaponLists[ui.weapon.CurrentWeapon];
 			current.Ammo = a;
 			current.ReloadingProcess = f;
 			Frame();
