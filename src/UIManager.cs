@@ -182,6 +182,7 @@ public class UIManager : MonoBehaviour {
 						if(PlayArea_screenCounter ==0){ // Play Screen
 							if(MouseButtonUpInfo == "Acceleration"){
 								Obj_PlayerController.Acceleration = !Obj_PlayerController.Acceleration;
+								Text_Acclaration_Status.text = ""+Obj_PlayerController.Acceleration;
 								
 								if(Obj_PlayerController.Acceleration){
 									Obj_Acclrometer_On.SetActive(true);
