@@ -137,7 +137,7 @@ public class UIManager : MonoBehaviour {
 
 		if (Input.GetMouseButtonDown(0)) {
 			RaycastHit hit;
-			Ray ray = SecondaryCamera.GetComponent<Camera>().ScreenPointToRay(Input.mousePosition);
+			Ray ray = SecondaryCamera.ScreenPointToRay(Input.mousePosition);
 			if(Physics.Raycast(ray, out hit)) {
 				if(hit.collider != null) {
 					MouseButtonDownInfo=hit.collider.name;
@@ -169,7 +169,7 @@ public class UIManager : MonoBehaviour {
 
 		if (Input.GetMouseButtonUp(0)) {
 			RaycastHit hit;
-			Ray ray = SecondaryCamera.GetComponent<Camera>().ScreenPointToRay(Input.mousePosition);
+			Ray ray = SecondaryCamera.ScreenPointToRay(Input.mousePosition);
 			if(Physics.Raycast(ray, out hit)) {
 				if(hit.collider != null) {
 					MouseButtonUpInfo=hit.collider.name;

@@ -24,7 +24,6 @@ namespace UnityEngine {
 	public class GameObject : Object {
 		public GameObject parent;
 		public bool activeSelf = true;
-		List<Component> components = new List<Component>();
 
 		public GameObject(string name, GameObject parent = null){
 			this.name = name;
@@ -43,22 +42,13 @@ namespace UnityEngine {
 			T component = new T();
 			component.name = name;
 			component.gameObject = this;
-			components.Add(component);
 			Engine.components.Add(component);
 			return component;
-		}
-
-		public T GetComponent<T>() where T : Component {
-			return components.OfType<T>().FirstOrDefault();
 		}
 	}
 
 	public class Component : Object {
 		public GameObject gameObject;
-
-		public T GetComponent<T>() where T : Component {
-			return gameObject.GetComponent<T>();
-		}
 	}
 
 	public class Behaviour : Component {
