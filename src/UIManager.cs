@@ -320,8 +320,8 @@ public class UIManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Runs once per real second via InvokeRepeating, and InvokeRepeating follows Time.timeScale,
-	/// so the countdown stops while paused. Running out of time is the win condition here; this
+	/// Runs once a second of game time via InvokeRepeating, which follows Time.timeScale, so the
+	/// countdown stops while paused. Running out of time is the win condition here; this
 	/// path opens the level-completed screen, not game over.
 	/// </summary>
 	void clockCounter(){

@@ -3,7 +3,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// The jobs of UIManager, run through the example's scene. One class, as the engine's state is static.
+// What UIManager does, run through the example's scene. One class, as the engine's state is static.
 public class UIManagerTests {
 
 	StringWriter output = new StringWriter();
